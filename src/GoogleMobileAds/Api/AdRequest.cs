@@ -1,0 +1,9 @@
+namespace GoogleMobileAds.Api
+{
+  /// <summary>
+  /// A request for an ad; it carries nothing that the clients read.
+  /// </summary>
+  public class AdRequest
+  {
+  }
+}
