@@ -69,6 +69,10 @@ public class GameTests
         Scenes.Game();
         PlayerLoop.Frame(0);
         Assert.Equal(0, AudioListener.volume);
+        PlayerPrefs.SetString("SoundStatus", "ON");
+        Scenes.Game();
+        PlayerLoop.Frame(0);
+        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]
