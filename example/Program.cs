@@ -14,7 +14,7 @@ for (string line; (line = Console.ReadLine()) != null;)
     {
         case "splash": Scenes.Splash(); break;
         case "game": Scenes.Game(); break;
-        case "wait" when numbers(1): for (int i = (int)Math.Round(n[0] * 10); i > 0; i--) PlayerLoop.Frame(0.1f); break;
+        case "wait" when numbers(1): PlayerLoop.Wait(n[0]); break;
         case "click" when numbers(2): PlayerLoop.Click(n[0], n[1]); break;
         case "hit" when numbers(1) && Scenes.player != null: Scenes.player.SendMessage("PlayerHit", (int)n[0]); break;
         case "score" when numbers(1) && Scenes.score != null: Scenes.score.currentScore = (int)n[0]; break;

@@ -20,11 +20,6 @@ public class GameTests
         PlayerLoop.Frame(0);
     }
 
-    static void Wait(float seconds)
-    {
-        for (int i = (int)Math.Round(seconds * 10); i > 0; i--) PlayerLoop.Frame(0.1f);
-    }
-
     static void Click(float x, float y)
     {
         PlayerLoop.Click(x, y);
@@ -51,9 +46,9 @@ public class GameTests
         PlayerLoop.Frame(0);
         Assert.EndsWith("AdMob: load banner banner-ad-unit-id 320x50 at Bottom\n", output.ToString());
         Assert.Equal(new Rect(0, 0, 1280, 720), Drawn("splash").rect);
-        Wait(2.9f);
+        PlayerLoop.Wait(2.9f);
         Assert.Equal(0, Count("load level"));
-        Wait(0.1f);
+        PlayerLoop.Wait(0.1f);
         Assert.EndsWith("activity indicator started\nload level MainMenue\n", output.ToString());
     }
 
@@ -129,9 +124,9 @@ public class GameTests
         Assert.Equal(70, GameController.maxHealth);
         Assert.EndsWith("play pain x2\n", output.ToString());
         Assert.Equal(2, Drawn("damage").alpha);
-        Wait(1);
+        PlayerLoop.Wait(1);
         Assert.Equal(1, Drawn("damage").alpha, 3);
-        Wait(1.1f);
+        PlayerLoop.Wait(1.1f);
         Assert.True(Drawn("damage").alpha <= 0);
 
         PlayerPrefs.SetString("SoundStatus", "OFF");

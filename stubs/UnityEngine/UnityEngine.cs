@@ -138,6 +138,12 @@ namespace UnityEngine
         // A screen point in pixels, y from the top, for the next frame's buttons.
         public static void Click(float x, float y) => click = (x, y);
 
+        // Runs frames of 0.1 s for about that long.
+        public static void Wait(float seconds)
+        {
+            for (int i = (int)Math.Round(seconds * 10); i > 0; i--) Frame(0.1f);
+        }
+
         public static void Frame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
