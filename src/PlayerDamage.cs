@@ -52,15 +52,15 @@ public class PlayerDamage : MonoBehaviour
 		{
 			if(!deathAds)
 			{
-				// The flag keeps the full-screen ad to one showing per component.
+				// The flag keeps the full-screen ad and the score's saving to once per component.
 				deathAds = true;
 				adSample.ShowAdmobIntertitial();
+				int total = PlayerPrefs.GetInt ("Score");
+				total += scoreManager.currentScore;
+				PlayerPrefs.SetInt ("Score",total);						
 			}
 			rotateController.enabled = false;
 			fireButton.SetActive(false);
-			int total = PlayerPrefs.GetInt ("Score");
-			total += scoreManager.currentScore;
-			PlayerPrefs.SetInt ("Score",total);						
 			
 			int highS = PlayerPrefs.GetInt ("High Score");
 			// A missing key reads as 0, so the first game's score is stored outright.

@@ -148,10 +148,10 @@ public class GameTests
 
         Scenes.score.currentScore = 10;
         Hit(5);
-        Assert.Equal((40, 30), (PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("High Score")));
+        Assert.Equal((30, 30), (PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("High Score")));
         Scenes.score.currentScore = 50;
         Hit(5);
-        Assert.Equal((90, 50), (PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("High Score")));
+        Assert.Equal((30, 50), (PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("High Score")));
         Assert.Equal(1, Count("AdMob: show interstitial"));
     }
 }
